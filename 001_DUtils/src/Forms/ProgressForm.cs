@@ -4,6 +4,7 @@ using System.Drawing;
 
 using System.Windows.Forms;
 using DUtils.Threads;
+using DUtils.DTOs;
 using DUtils.LoggerD;
 
 namespace DUtils.Forms

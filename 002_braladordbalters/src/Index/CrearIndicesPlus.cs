@@ -12,6 +12,7 @@ namespace bralador.db.alters.Index
 {
     using DB;
     using DUtils;
+    using LoggerD = DUtils.LoggerD;
 
     public class CrearIndicesPlus : TableProcess
     {

@@ -1,0 +1,10 @@
+namespace DUtils.Utils
+{
+    /// <summary>
+    /// How a Windows service starts.
+    /// </summary>
+    public enum ServiceBootFlag
+    {
+        Disabled
+    }
+}
