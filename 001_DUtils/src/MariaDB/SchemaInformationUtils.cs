@@ -321,8 +321,10 @@ namespace DUtils.MariaDB {
                 }
                 catch (Exception ex)
                 {
-                    // If the INSERT fails, the UNLOCK later in the batch is skipped; the locks go
-                    // away when the connection is disposed.
+                    // If the INSERT fails, the UNLOCK later in the batch is skipped. Clearing the
+                    // pool closes this connection on dispose, and its locks with it, instead of
+                    // handing it on still locked.
+                    MySqlConnection.ClearPool(conexion);
                     LoggerD.SimpleLogger.Error("Error en migracion de tabla" + ex.Message, false);
                     throw ex;
                 }

@@ -1,0 +1,22 @@
+CREATE TABLE `cfdfacturas_tmp`(
+  `Serie` varchar(100) DEFAULT NULL,
+  `Folio` varchar(100) DEFAULT NULL,
+  `Fecha` datetime DEFAULT NULL,
+  `tipoDeComprobante` varchar(100) DEFAULT NULL,
+  `IdEmpresa` int(11) DEFAULT NULL,
+  `idMoneda` int(11) DEFAULT NULL,
+  `idGUID` varchar(40) DEFAULT NULL,
+  `idReceptor` int(11) DEFAULT NULL,
+  `Version` varchar(100) DEFAULT NULL,
+  `Sello` varchar(100) DEFAULT NULL,
+  KEY `NewIndex1` (`Serie`),
+  KEY `NewIndex2` (`Folio`),
+  KEY `NewIndex3` (`Fecha`),
+  KEY `NewIndex4` (`tipoDeComprobante`),
+  KEY `NewIndex5` (`IdEmpresa`),
+  KEY `NewIndex6` (`idMoneda`),
+  KEY `idGUID` (`idGUID`),
+  KEY `idReceptor` (`idReceptor`),
+  KEY `Version` (`Version`),
+  KEY `NewIndex7` (`Sello`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_general_ci

@@ -1,0 +1,4 @@
+CREATE TABLE `equipo_tmp`(
+  `Clave` varchar(100) DEFAULT NULL,
+  KEY `Clave` (`Clave`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_general_ci
