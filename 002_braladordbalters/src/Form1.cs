@@ -231,8 +231,11 @@ namespace bralador.db.alters
                 tableIncompleteTemp.Remove(table);
                 tableOkTemp.Add(table);
                 // Setting DataSource to null first forces the ListBox to rebind. Assigning the
-                // same list reference again does not refresh what it shows.
+                // same list reference again does not refresh what it shows, and the list's
+                // CurrencyManager must be refreshed too, or it keeps a position past the end of
+                // the shrunken list.
                 lstbTables.DataSource = null;
+                ((CurrencyManager)BindingContext[tableIncompleteTemp]).Refresh();
                 lstbTables.DataSource = tableIncompleteTemp;
                 lsbOk.DataSource = null;
                 lsbOk.DataSource = tableOkTemp;
@@ -258,6 +261,7 @@ namespace bralador.db.alters
                     tablasSinIndices.Remove(table);
                 }
                 lstbTables.DataSource = null;
+                ((CurrencyManager)BindingContext[tablasSinIndices]).Refresh();
                 lstbTables.DataSource = tablasSinIndices;
                 btnAplicarIndices.Enabled = true;
                 btnVerArchivoLog.Enabled = true;
