@@ -97,7 +97,7 @@ namespace BackEnd.Tests
             Assert.Equal(esperadas, procesadas.OrderBy(n => n, StringComparer.Ordinal));
             foreach (Table tabla in ci.lstOk)
             {
-                Assert.Equal(tabla.indices.Count + tabla.uniques.Count(u => !tabla.indices.Any(i => i.IndexName == u.UniqueName)), db.Keys(tabla.TableName));
+                Assert.Equal(tabla.indices.Count + tabla.uniques.Count, db.Keys(tabla.TableName));
                 Assert.Equal(3, db.Rows(tabla.TableName));
                 Assert.Equal(0, db.Keys(tabla.OldNameTableName));
                 Assert.Equal(3, db.Rows(tabla.OldNameTableName));
