@@ -8,6 +8,8 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    // The window tests share one collection, so no two of them draw at the same time.
+    [Collection("Ventanas")]
     public class Form1Tests
     {
         private static object Campo(Form1 form, string nombre)

@@ -7,14 +7,19 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    [Collection("Ventanas")]
     public class ProgressFormTests
     {
         private class Operacion : IOperation
         {
             public int WorkerThread;
+            // Under Mono an Invoke sent while the dialog is still loading can be lost and hang the
+            // run, so the worker waits until the dialog is shown.
+            public readonly ManualResetEventSlim Mostrado = new ManualResetEventSlim();
 
             public override void Worker()
             {
+                Mostrado.Wait();
                 WorkerThread = Thread.CurrentThread.ManagedThreadId;
                 RaiseProgress("mitad", 50);
                 RaiseComplete("listo", (int)ProgressForm.CompleteCode.Hide);
@@ -31,6 +36,7 @@ namespace BackEnd.Tests
                 ProgressFormModel = new ProgressFormModel { Title = "Titulo", Subtitle = "Subtitulo" }
             };
 
+            form.Shown += (s, e) => operacion.Mostrado.Set();
             form.ShowDialog();
 
             Assert.NotEqual(0, operacion.WorkerThread);
