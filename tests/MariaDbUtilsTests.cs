@@ -36,6 +36,15 @@ namespace BackEnd.Tests
             }
         }
 
+        private static int Hilo(string conexion)
+        {
+            using (var conn = new MySqlConnection(conexion))
+            {
+                conn.Open();
+                return conn.ServerThread;
+            }
+        }
+
         [Fact]
         public void CreateUsersGrantOnlyOnDatabasesThatExist()
         {
@@ -118,6 +127,12 @@ namespace BackEnd.Tests
                 Assert.True(utils.ExistDatabase(db.Name));
                 Assert.False(utils.ExistDatabase(db.Name + "_no_existe"));
                 Assert.Throws<ArgumentNullException>(() => new MariaDbUtils().ExistDatabase(db.Name));
+
+                // The call gives its connection back to the pool, where the next one takes it up.
+                utils.StrinConnection = db.Config.ToString(true);
+                int hilo = Hilo(utils.StrinConnection);
+                Assert.True(utils.ExistDatabase(db.Name));
+                Assert.Equal(hilo, Hilo(utils.StrinConnection));
             }
         }
     }

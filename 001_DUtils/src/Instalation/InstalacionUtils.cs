@@ -12,7 +12,8 @@ namespace DUtils.Instalation
     /// </summary>
     public static string GetInstalationPathBraladorPremium()
     {
-        if (Registry.Users.OpenSubKey(".DEFAULT\\Buzon Bralador", false) != null)
+        using (RegistryKey key = Registry.Users.OpenSubKey(".DEFAULT\\Buzon Bralador", false))
+        if (key != null)
         {
             string o = (string)Registry.GetValue(@"HKEY_USERS\.DEFAULT\Buzon Bralador", "InstallPathBD", null);
 
@@ -31,7 +32,8 @@ namespace DUtils.Instalation
     }
     public static string GetActualPremiumInstallationPathBraladorV2()
     {
-        if (Registry.Users.OpenSubKey(".DEFAULT\\CfdiPremium", false) != null)
+        using (RegistryKey key = Registry.Users.OpenSubKey(".DEFAULT\\CfdiPremium", false))
+        if (key != null)
         {
             string o = (string)Registry.GetValue(@"HKEY_USERS\.DEFAULT\CfdiPremium", "InstallPath", null);
 
@@ -60,7 +62,8 @@ namespace DUtils.Instalation
         /// </summary>
         public static string GetInstalationPlusPath()
         {
-            if (Registry.Users.OpenSubKey(".DEFAULT\\Bralador Desktop CFDI", false) != null)
+            using (RegistryKey key = Registry.Users.OpenSubKey(".DEFAULT\\Bralador Desktop CFDI", false))
+            if (key != null)
             {
                 string o = (string)Registry.GetValue(@"HKEY_USERS\.DEFAULT\Bralador Desktop CFDI", "InstallPath", null);
 

@@ -40,13 +40,12 @@ namespace DUtils.LoggerD
         }
 
         /// <summary>
-        /// Writes a blank separator line into the executable folder, while Log writes under
-        /// GetLogPath. The two files are the same only when the "log" folder could not be created.
+        /// Writes a blank separator line into the file that Log writes, under GetLogPath.
         /// </summary>
         public static void MarkStart()
         {
-            string executableLocation = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            File.AppendAllText(Path.Combine(executableLocation, LogfileName), Environment.NewLine);
+            string logLocation = GetLogPath();
+            File.AppendAllText(Path.Combine(logLocation, LogfileName), Environment.NewLine);
         }
 
         public static void Warning(string cad, bool alsoInConsole = false)
@@ -124,7 +123,7 @@ namespace DUtils.LoggerD
         {
             if (alsoInConsole)
             {
-                Log(cad, "Error", true);
+                Log("[" + tag + "]" + cad, "Error", true);
             }
             else
             {
@@ -182,12 +181,12 @@ namespace DUtils.LoggerD
         }
 
         /// <summary>
-        /// Deletes only the file in the executable folder, not the one under "log".
+        /// Deletes the file that Log writes, under GetLogPath.
         /// </summary>
         public static void clear()
         {
-            string executableLocation = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            File.Delete(Path.Combine(executableLocation, LogfileName));
+            string logLocation = GetLogPath();
+            File.Delete(Path.Combine(logLocation, LogfileName));
 
         }
 

@@ -15,7 +15,7 @@ namespace DUtils.MariaDB
         {
             // Throws InvalidOperationException when the "MariaDB_Bralador" service is not
             // installed.
-            ServiceController controller = new ServiceController("MariaDB_Bralador");
+            using (ServiceController controller = new ServiceController("MariaDB_Bralador"))
             switch (controller.Status)
             {
                 case ServiceControllerStatus.Running:
@@ -93,9 +93,9 @@ namespace DUtils.MariaDB
                     try
                     {
                         controller.Start();
-                        // Waits with no timeout, so a service that never reaches Running blocks
-                        // the caller.
-                        controller.WaitForStatus(ServiceControllerStatus.Running);
+                        // A service that has not reached Running within the timeout throws, and
+                        // false is returned.
+                        controller.WaitForStatus(ServiceControllerStatus.Running, System.TimeSpan.FromMilliseconds(timeoutMilliseconds));
                         return controller.Status == ServiceControllerStatus.Running;
                     }
                     catch (System.Exception ex)

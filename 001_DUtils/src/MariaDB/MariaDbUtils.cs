@@ -26,10 +26,9 @@ namespace DUtils.MariaDB
             if (string.IsNullOrEmpty(StrinConnection))
                 throw new ArgumentNullException("Falta cadena de conexion");
 
-            MySqlConnection conn = new MySqlConnection(StrinConnection);
-
-            // Connection and query failures are logged and reported as "not existing", so the
-            // callers skip the grants for that database.
+            // Connection and query failures are logged and rethrown, so a database that could not
+            // be checked is not taken for an absent one.
+            using (MySqlConnection conn = new MySqlConnection(StrinConnection))
             try
             {
                 conn.Open();
@@ -50,6 +49,7 @@ namespace DUtils.MariaDB
             {
                 Console.WriteLine(ex.Message);
                 LoggerD.SimpleLogger.Error("Exception" + ex.Message);
+                throw;
             }
             return existe;
         }
@@ -83,7 +83,7 @@ namespace DUtils.MariaDB
             string script = @"GRANT ALL PRIVILEGES ON *.* TO '" + EscaparSql(Configuracion.Usuario) + "'@'%' IDENTIFIED BY '" + EscaparSql(Configuracion.Password) + "';";
 
             LoggerD.SimpleLogger.Info("String de connecion : server=" + Configuracion.Servidor + ";user=" + Configuracion.Usuario + ";port=" + Configuracion.Puerto);
-            MySqlConnection conn = new MySqlConnection(connstring);
+            using (MySqlConnection conn = new MySqlConnection(connstring))
             try
             {
 
@@ -108,7 +108,7 @@ namespace DUtils.MariaDB
             string connstring = Configuracion.ToString(false);
             string script = "GRANT ALL PRIVILEGES ON *.* TO '" + EscaparSql(Configuracion.Usuario) + "'@'%' IDENTIFIED BY '" + EscaparSql(Configuracion.Password) + "';";
             LoggerD.SimpleLogger.Info("String de connecion : server=" + Configuracion.Servidor + ";user=" + Configuracion.Usuario + ";port=" + Configuracion.Puerto);
-            MySqlConnection conn = new MySqlConnection(connstring);
+            using (MySqlConnection conn = new MySqlConnection(connstring))
             try
             {
                 conn.Open();
@@ -171,8 +171,7 @@ namespace DUtils.MariaDB
                     sql += " grant select, insert, update, delete on `" + database.Replace("`", "``") + "`.*" + "to '" + EscaparSql(user) + "'@'%'; ";
                 }
             }
-            MySqlConnection connection = new MySqlConnection(config.ToString(true));
-
+            using (MySqlConnection connection = new MySqlConnection(config.ToString(true)))
             try
             {
                 connection.Open();
@@ -241,8 +240,7 @@ namespace DUtils.MariaDB
                          "grant select on `{0}`.* to '{1}'@'%' IDENTIFIED BY '{2}';", database.Replace("`", "``"), EscaparSql(user), EscaparSql(pass));
                 }
             }
-            MySqlConnection connection = new MySqlConnection(config.ToString(true));
-
+            using (MySqlConnection connection = new MySqlConnection(config.ToString(true)))
             try
             {
                 connection.Open();
@@ -264,7 +262,7 @@ namespace DUtils.MariaDB
             // privilege and affects only new connections. It is lost on server restart.
             string sql = "set global max_allowed_packet=32*1024*1024;";
             // Connects to DatabaseName when it is set, so a missing database makes this fail.
-            MySqlConnection connection = new MySqlConnection(configuracion.ToString(true));
+            using (MySqlConnection connection = new MySqlConnection(configuracion.ToString(true)))
             try
             {
                 connection.Open();
@@ -284,7 +282,7 @@ namespace DUtils.MariaDB
             LoggerD.SimpleLogger.Info("SetMaxAllowedPacket");
             string sql = "set global max_allowed_packet=32*1024*1024;";
             // Connects without a database, unlike SetMaxAllowedPacket.
-            MySqlConnection connection = new MySqlConnection(configuracion.ToString(false));
+            using (MySqlConnection connection = new MySqlConnection(configuracion.ToString(false)))
             try
             {
                 connection.Open();

@@ -26,8 +26,8 @@ namespace DUtils.Models
         public bool Validate()
         {
             bool ok = true;
-            // Throws NullReferenceException if Puerto was never set.
-            Puerto = Puerto.Trim();
+            // A Puerto that was never set stays null and fails the number check below.
+            Puerto = Puerto?.Trim();
             int dummy;
             // When several checks fail, every failure is checked, but Error keeps only the last
             // message.
