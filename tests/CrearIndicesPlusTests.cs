@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using bralador.db.alters.Index;
+using bralador.db.alters.Index.DB;
 using DUtils.MariaDB;
 using Xunit;
 
@@ -165,6 +166,12 @@ namespace BackEnd.Tests
             Assert.Equal(47, Directory.GetFiles(dir, "create_table_*.sql").Length);
             Assert.StartsWith("CREATE TABLE `cfdine_tmp`(", File.ReadAllText(Path.Combine(dir, "create_table_cfdine.sql")));
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void RespaldaTablaReadsEveryRowOfATable()
+        {
+            new RespaldaTablaMysql(db.Config.ToString(true)).getAllFromtable("cfdine", RespaldaTablaMysql.mode.sql);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using bralador.db.alters;
+using bralador.db.alters.Forms;
 using bralador.db.alters.Index;
 using Xunit;
 
@@ -12,9 +13,14 @@ namespace BackEnd.Tests
     [Collection("Ventanas")]
     public class Form1Tests
     {
-        private static object Campo(Form1 form, string nombre)
+        private static object Campo(Form form, string nombre)
         {
-            return typeof(Form1).GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return form.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Llamar(Form form, string metodo, params object[] args)
+        {
+            form.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
 
         [Fact]
@@ -29,16 +35,47 @@ namespace BackEnd.Tests
             pendientes.AddRange(tablas);
             pendientesBox.DataSource = pendientes;
             pendientesBox.SelectedIndex = 1;
-            MethodInfo procesada = typeof(Form1).GetMethod("Ci_tableProcessed", BindingFlags.Instance | BindingFlags.NonPublic);
 
             foreach (Table tabla in tablas)
             {
-                procesada.Invoke(form, new object[] { "Tabla lista", tabla });
+                Llamar(form, "Ci_tableProcessed", "Tabla lista", tabla);
             }
 
             Assert.Empty(pendientesBox.Items);
             Assert.Equal(tablas, listasBox.Items.Cast<Table>());
+
+            // Ci_Complete closes the run: its message box is closed by a timer, and the database
+            // combo that the apply disabled can be used again.
+            var ci = new CrearIndicesPlus("facti", "BD", null, null) { lstOk = tablas.ToList() };
+            typeof(Form1).GetField("ci", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, ci);
+            typeof(Form1).GetField("tablasSinIndices", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, tablas.ToList());
+            var combo = (ComboBox)Campo(form, "cmbDbNames");
+            using (var cerrar = new Timer { Interval = 200 })
+            {
+                cerrar.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                cerrar.Start();
+                Llamar(form, "Ci_Complete", "CompletadoOK", 0);
+            }
+            Assert.True(combo.Enabled);
+            Assert.Empty(pendientesBox.Items);
             form.Close();
+        }
+
+        [Fact]
+        public void LogCopiesOnlyASelection()
+        {
+            var log = new frmLog("Tabla: 'cfdine' no optimizada");
+            log.Show();
+            var texto = (RichTextBox)Campo(log, "richTextBox1");
+            Clipboard.SetText("antes");
+
+            Llamar(log, "CopyAction", log, System.EventArgs.Empty);
+            Assert.Equal("antes", Clipboard.GetText());
+
+            texto.Select(7, 8);
+            Llamar(log, "CopyAction", log, System.EventArgs.Empty);
+            Assert.Equal("'cfdine'", Clipboard.GetText());
+            log.Close();
         }
     }
 }

@@ -51,8 +51,8 @@ namespace bralador.db.alters
             /// Optimizacion de tablas
             Control control = sender as Control;
             cmbDbNames.Enabled = false;
-            // The clicked button stays disabled until Ci_Complete re-enables it. The combo is
-            // disabled because a selection change would reset the lists in use.
+            // The clicked button and the combo stay disabled until Ci_Complete re-enables them. The
+            // combo is disabled because a selection change would reset the lists in use.
             control.Enabled = false;
             // The merged list is handed over by reference, so removals made in Ci_Complete also
             // change the list ci holds.
@@ -264,6 +264,7 @@ namespace bralador.db.alters
                 ((CurrencyManager)BindingContext[tablasSinIndices]).Refresh();
                 lstbTables.DataSource = tablasSinIndices;
                 btnAplicarIndices.Enabled = true;
+                cmbDbNames.Enabled = true;
                 btnVerArchivoLog.Enabled = true;
                 // msjError is reset on each apply, so it holds text only when Error or Warning
                 // fired during this run.

@@ -24,19 +24,23 @@ namespace bralador.db.alters.Forms
             // Show COPY context menu on right click
             if (e.Button == MouseButtons.Right)
             {
-                // A new menu replaces the previous one on every right click.
+                // A new menu replaces the previous one on every right click, and the previous one is
+                // disposed.
                 ContextMenu cm = new ContextMenu();
                 MenuItem mi = new MenuItem("Copiar");
                 mi.Click += CopyAction;
                 cm.MenuItems.Add(mi);
 
+                richTextBox1.ContextMenu?.Dispose();
                 richTextBox1.ContextMenu = cm;
             }
         }
 
         private void CopyAction(object sender, EventArgs e)
         {
-            Clipboard.SetText(richTextBox1.SelectedText);
+            // The clipboard refuses an empty string, so nothing is copied without a selection.
+            if (richTextBox1.SelectedText.Length > 0)
+                Clipboard.SetText(richTextBox1.SelectedText);
         }
     }
 }

@@ -33,8 +33,11 @@ namespace bralador.db.alters.Index.DB
 
         public RespaldaTablaMysql(string conexion)
         {
-            schemaInformationUtils = new SchemaInformationUtils(null);
+            // The server, account and schema of the column lookup come from the connection string.
+            MySqlConnectionStringBuilder datos = new MySqlConnectionStringBuilder(conexion);
+            schemaInformationUtils = new SchemaInformationUtils(new Configuracion { Servidor = datos.Server, Usuario = datos.UserID, Password = datos.Password, Puerto = datos.Port.ToString() });
             Conexion = conexion;
+            SchemaName = datos.Database;
         }
 
         /// <summary>
