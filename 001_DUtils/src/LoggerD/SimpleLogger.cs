@@ -123,7 +123,7 @@ namespace DUtils.LoggerD
         {
             if (alsoInConsole)
             {
-                Log("[" + tag + "]" + cad, "Error", true);
+                Log(cad, "Error", tag);
             }
             else
             {
