@@ -171,7 +171,7 @@ namespace BackEnd.Tests
         [Fact]
         public void RespaldaTablaReadsEveryRowOfATable()
         {
-            new RespaldaTablaMysql(db.Config.ToString(true)).getAllFromtable("cfdine", RespaldaTablaMysql.mode.sql);
+            new RespaldaTablaMysql(db.Config.ToString(true)).getAllFromTable("cfdine", RespaldaTablaMysql.mode.sql);
         }
 
         [Fact]
@@ -192,9 +192,9 @@ namespace BackEnd.Tests
         [Fact]
         public void MoficiarsqAndGetBetweenReadTheTableName()
         {
-            Assert.Equal("CREATE TABLE `cfdine_tmp`(\n  `a` int\n)", CrearIndicesPlus.moficiarsq("CREATE TABLE `cfdine` (\n  `a` int\n)", "CREATE TABLE", "("));
-            Assert.Equal("CREATE TABLE cfdine _tmp(a int)", CrearIndicesPlus.moficiarsq("CREATE TABLE cfdine (a int)", "CREATE TABLE", "("));
-            Assert.Equal("", CrearIndicesPlus.moficiarsq("CREATE VIEW v AS SELECT 1", "CREATE TABLE", "("));
+            Assert.Equal("CREATE TABLE `cfdine_tmp`(\n  `a` int\n)", CrearIndicesPlus.ModificarSql("CREATE TABLE `cfdine` (\n  `a` int\n)", "CREATE TABLE", "("));
+            Assert.Equal("CREATE TABLE cfdine _tmp(a int)", CrearIndicesPlus.ModificarSql("CREATE TABLE cfdine (a int)", "CREATE TABLE", "("));
+            Assert.Equal("", CrearIndicesPlus.ModificarSql("CREATE VIEW v AS SELECT 1", "CREATE TABLE", "("));
 
             Assert.Equal(" `cfdine` ", CrearIndicesPlus.getBetween("CREATE TABLE `cfdine` (a int)", "CREATE TABLE", "("));
             Assert.Equal("", CrearIndicesPlus.getBetween("CREATE TABLE cfdine", "CREATE TABLE", "("));

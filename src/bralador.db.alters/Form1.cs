@@ -21,8 +21,8 @@ namespace bralador.db.alters
     using Index;
     public partial class Form1 : Form
     {
-        private Configuracion c;
-        private DUtils.MariaDB.SchemaInformationUtils schemaInformationUtils;
+        private Configuracion configuracion;
+        private SchemaInformationUtils schemaInformationUtils;
         private CrearIndicesPlus ci;
         private List<Table> tablasSinIndices;
         private List<Table> tableOkTemp;
@@ -31,7 +31,7 @@ namespace bralador.db.alters
         public Form1()
         {
             InitializeComponent();
-            c = new Configuracion();
+            configuracion = new Configuracion();
             tableOkTemp = new List<Table>();
             tableIncompleteTemp = new List<Table>();
             msjError = new StringBuilder();
@@ -41,9 +41,9 @@ namespace bralador.db.alters
         {
             // The database may have been dropped since verification. In that case the server is
             // listed again and the apply is abandoned.
-            if (!schemaInformationUtils.ExistDatabase(c.DatabaseName))
+            if (!schemaInformationUtils.ExistDatabase(configuracion.DatabaseName))
             {
-                MessageBox.Show(String.Format("La base de datos:{0} seleccionada ya no existe, no se pueden detectar tablas,selecciona otra base de datos", c.DatabaseName));
+                MessageBox.Show(String.Format("La base de datos:{0} seleccionada ya no existe, no se pueden detectar tablas,selecciona otra base de datos", configuracion.DatabaseName));
                 ConectarYListarBaseDeDatos();
                 return;
             }
@@ -60,7 +60,7 @@ namespace bralador.db.alters
             ci.Start();
         }
 
-        private void HablitarControlesCOnexion(bool enable = true)
+        private void HabilitarControlesConexion(bool enable = true)
         {
             txbServer.Enabled = enable;
             txbPort.Enabled = enable;
@@ -69,15 +69,15 @@ namespace bralador.db.alters
         }
         private bool ConectarYListarBaseDeDatos()
         {
-            c.Usuario = txbUsername.Text;
-            c.Password = txbPassword.Text;
-            c.Puerto = txbPort.Text;
-            c.Servidor = txbServer.Text;
+            configuracion.Usuario = txbUsername.Text;
+            configuracion.Password = txbPassword.Text;
+            configuracion.Puerto = txbPort.Text;
+            configuracion.Servidor = txbServer.Text;
             // The database is cleared so the connection test and listing work at server level.
-            c.DatabaseName = null;
-            if (MariaDbUtils.CanConnect(c))
+            configuracion.DatabaseName = null;
+            if (MariaDbUtils.CanConnect(configuracion))
             {
-                IList<string> nombres = SchemaInformationUtils.ObtenerNombreDeBaseDedatos(c);
+                IList<string> nombres = SchemaInformationUtils.ObtenerNombreDeBaseDedatos(configuracion);
                 IList<string> facti = new List<string>();
                 foreach (string nameDb in nombres)
                 {
@@ -95,7 +95,7 @@ namespace bralador.db.alters
                     cmbDbNames.Enabled = false;
                     lstbTables.DataSource = null;
                     btnVerificarTablas.Enabled = false;
-                    HablitarControlesCOnexion(true);
+                    HabilitarControlesConexion(true);
                     btnProbarConexion.Enabled = true;
                     MessageBox.Show("El servidor de base de datos no tiene una base de datos facti");
                     return false;
@@ -107,7 +107,7 @@ namespace bralador.db.alters
                     cmbDbNames.Enabled = true;
                     btnProbarConexion.Enabled = false;
                     btnVerificarTablas.Enabled = true;
-                    HablitarControlesCOnexion(false);
+                    HabilitarControlesConexion(false);
                     MessageBox.Show("Conectado", "Aviso");
                     return true;
                 }
@@ -164,25 +164,25 @@ namespace bralador.db.alters
             Reset();
             // A new schema helper is built for each verification, with the progress handler
             // subscribed to it.
-            schemaInformationUtils = new SchemaInformationUtils(c);
-            ((INotifyChanges)schemaInformationUtils).notifyProgress += SchemaInformationUtils_notifyProgress;
-            c.DatabaseName = (string)cmbDbNames.SelectedValue;
-            if (!schemaInformationUtils.ExistDatabase(c.DatabaseName))
+            schemaInformationUtils = new SchemaInformationUtils(configuracion);
+            schemaInformationUtils.notifyProgress += SchemaInformationUtils_notifyProgress;
+            configuracion.DatabaseName = (string)cmbDbNames.SelectedValue;
+            if (!schemaInformationUtils.ExistDatabase(configuracion.DatabaseName))
             {
-                MessageBox.Show(String.Format("La base de datos:{0} seleccionada ya no existe, no se pueden detectar tablas,selecciona otra base de datos", c.DatabaseName));
+                MessageBox.Show(String.Format("La base de datos:{0} seleccionada ya no existe, no se pueden detectar tablas,selecciona otra base de datos", configuracion.DatabaseName));
                 ConectarYListarBaseDeDatos();
                 return;
             }
             // The SQL scripts that tables are compared against are read from the "BD" folder next
             // to the executable.
-            ci = new CrearIndicesPlus((string)cmbDbNames.SelectedValue, Path.Combine(Application.StartupPath, "BD"), c, schemaInformationUtils);
+            ci = new CrearIndicesPlus((string)cmbDbNames.SelectedValue, Path.Combine(Application.StartupPath, "BD"), configuracion, schemaInformationUtils);
             ci.Progress += SchemaInformationUtils_notifyProgress;
             ci.Error += Ci_Error;
             ci.Complete += Ci_Complete;
             ci.Warning += Ci_Warning;
             ci.tableProcessed += Ci_tableProcessed;
             List<Table> tablasEnArchivos = ci.ObtenerTablas(ci.BDScriptsDir);
-            List<Table> tablasSinIndicesUniques = ci.ObtenerTablasSinUniques(tablasEnArchivos); ;
+            List<Table> tablasSinIndicesUniques = ci.ObtenerTablasSinUniques(tablasEnArchivos);
             tablasSinIndices = ci.ObtenerTablasSinIndices(tablasEnArchivos);
             // Tables lacking unique keys and tables lacking indexes are merged here. A table in
             // both lists is kept once, as far as Table's Equals and GetHashCode treat the two
@@ -280,11 +280,10 @@ namespace bralador.db.alters
                     {
                         msjError.AppendLine(String.Format("Tabla: '{0}' no optimizada", table.TableName));
                     }
-                    int End = msjError.Length > 100 ? 100 : msjError.Length;
                     MessageBox.Show("Una o mas advertencias ocurrieron al aplicar los indices", "Proceso completado",
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     frmLog frmLog = new frmLog(msjError.ToString());
-                    frmLog?.ShowDialog();
+                    frmLog.ShowDialog();
                 }
                 else
                 {
@@ -292,7 +291,7 @@ namespace bralador.db.alters
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 
-            };
+            }
         }
 
         private void Ci_Error(string message, int error)
@@ -359,17 +358,17 @@ namespace bralador.db.alters
             // The log file is opened if it exists. Otherwise the log folder is opened, and failing
             // that the executable's folder.
             string exeLocation = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            var logseDir = Path.Combine(exeLocation, "log");
-            if (Directory.Exists(logseDir))
+            var logsDir = Path.Combine(exeLocation, "log");
+            if (Directory.Exists(logsDir))
             {
-                string logPath = Path.Combine(logseDir, SimpleLogger.LogfileName);
+                string logPath = Path.Combine(logsDir, SimpleLogger.LogfileName);
                 if (File.Exists(logPath))
                 {
                     Process.Start(logPath);
                 }
                 else
                 {
-                    Process.Start(logseDir);
+                    Process.Start(logsDir);
                 }
             }
             else

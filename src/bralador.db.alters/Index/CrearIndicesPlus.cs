@@ -19,15 +19,15 @@ namespace bralador.db.alters.Index
         public List<Table>  tablasSinIndices;
         public List<Table> lstOk;
         public List<string> TODAS_LAS_TABLAS_ANTES;
-        private DUtils.Models.Configuracion c;
+        private DUtils.Models.Configuracion configuracion;
         private DUtils.MariaDB.SchemaInformationUtils SchemaInformationUtils;
         public string StringConnection { get; set; } 
         public string BDScriptsDir { get; set; } 
         /// <summary>
-        /// schemaName must be non-empty; the other arguments are not checked, and c supplies
-        /// connection settings used in CrearTabla and ComprobarListaDeTablas.
+        /// schemaName must be non-empty; the other arguments are not checked, and configuracion
+        /// supplies connection settings used in CrearTabla and ComprobarListaDeTablas.
         /// </summary>
-        public CrearIndicesPlus(String schemaName, string BDScriptsDir,DUtils.Models.Configuracion c,DUtils.MariaDB.SchemaInformationUtils schemaInformationUtils )
+        public CrearIndicesPlus(String schemaName, string BDScriptsDir,DUtils.Models.Configuracion configuracion,DUtils.MariaDB.SchemaInformationUtils schemaInformationUtils )
         {
             if (String.IsNullOrEmpty(schemaName))
             {
@@ -35,27 +35,27 @@ namespace bralador.db.alters.Index
             }
             this.SchemaName = schemaName;
             this.BDScriptsDir = BDScriptsDir;
-            this.c = c;
+            this.configuracion = configuracion;
             this.SchemaInformationUtils = schemaInformationUtils;
         }
 
         public void CrearScriptTablas()
         {
-            RaiseProgress("Obteniendo nombres tablas de base de datos " + c.DatabaseName);
-            IList<string> nombreTablas = DUtils.MariaDB.SchemaInformationUtils.ObtenerNombresTablas(c);
+            RaiseProgress("Obteniendo nombres tablas de base de datos " + configuracion.DatabaseName);
+            IList<string> nombreTablas = DUtils.MariaDB.SchemaInformationUtils.ObtenerNombresTablas(configuracion);
             foreach (var table in nombreTablas)
             {
                 RaiseProgress(String.Format("Obteniendo sentencias Create de tabla '{0}'", table));
                 string sql = SchemaInformationUtils.ObtenerCreateTable( table);
                 // Tables whose CREATE statement cannot be read get no file;
-                // InializateTableConfiguracion later skips any table whose script file is missing.
+                // MigrarTablas later skips any table whose script file is missing.
                 if (String.IsNullOrEmpty(sql) == false)
                 {
-                    string filePath = System.IO.Path.Combine(BDScriptsDir, "create_table_" + table + ".sql");
+                    string filePath = Path.Combine(BDScriptsDir, "create_table_" + table + ".sql");
                     RaiseProgress(String.Format("Escribiendo sql script en {0} de tabla:'{1}'", filePath, table));
                     // The saved script creates the table under its "_tmp" name, so running it
                     // later cannot clash with the live table.
-                    string newSqlContent = moficiarsq(sql, "CREATE TABLE", "(");
+                    string newSqlContent = ModificarSql(sql, "CREATE TABLE", "(");
                     
                     File.WriteAllText(filePath, newSqlContent);
                 }
@@ -83,7 +83,7 @@ namespace bralador.db.alters.Index
             }
         }
 
-        public static String moficiarsq(String strSource, String strStart, String strEnd)
+        public static String ModificarSql(String strSource, String strStart, String strEnd)
         {
             if (strSource.Contains(strStart) && strSource.Contains(strEnd))
             {
@@ -153,16 +153,16 @@ namespace bralador.db.alters.Index
                     }
                 }
             RaiseProgress("Filtrando");
-            var mitabla = new List<Table>();
+            var tablasIncompletas = new List<Table>();
             foreach (var tabla in tablas)
             {
                 if (tabla.HasAllUniques() == false)
                 {
-                    mitabla.Add(tabla);
+                    tablasIncompletas.Add(tabla);
                 }
             }
-            RaiseProgress("El numero de tablas que le faltan algun unique es de " + mitabla.Count);
-            return mitabla;
+            RaiseProgress("El numero de tablas que le faltan algun unique es de " + tablasIncompletas.Count);
+            return tablasIncompletas;
         }
 
         /// <summary>
@@ -186,33 +186,33 @@ namespace bralador.db.alters.Index
                     }
                 }
             RaiseProgress("Filtrando");
-            var mitabla = new List<Table>();
+            var tablasIncompletas = new List<Table>();
             foreach (var tabla in tablas)
             {
                 if (tabla.HasAllIndexes() == false)
                 {
-                    mitabla.Add(tabla);
+                    tablasIncompletas.Add(tabla);
                 }
             }
-            RaiseProgress("El numero de tablas que le faltan algun indice es de " + mitabla.Count);
-            return mitabla;
+            RaiseProgress("El numero de tablas que le faltan algun indice es de " + tablasIncompletas.Count);
+            return tablasIncompletas;
         }
-        List<Table> InializateTableConfiguracion(List<Table>  tablasSinIndices)
+        List<Table> MigrarTablas(List<Table>  tablasSinIndices)
         {
-            RaiseProgress( String.Format("*******************Analizando estado de base de datos:{0}, obteniendo tablas", c.DatabaseName) );
+            RaiseProgress( String.Format("*******************Analizando estado de base de datos:{0}, obteniendo tablas", configuracion.DatabaseName) );
 
              // The cast assumes ObtenerNombresTablas returns a List<string>; any other IList
              // implementation makes this throw.
-             TODAS_LAS_TABLAS_ANTES  =  (List<string>)DUtils.MariaDB.SchemaInformationUtils.ObtenerNombresTablas(c);
+             TODAS_LAS_TABLAS_ANTES  =  (List<string>)DUtils.MariaDB.SchemaInformationUtils.ObtenerNombresTablas(configuracion);
 
-            var fix = new List<String>();
+            var tablasAComprobar = new List<String>();
             foreach (var table in TODAS_LAS_TABLAS_ANTES)
             {
                 // Tables whose names contain "_old" are left out of the final existence check,
                 // since old copies can be dropped during the run.
                 if (!table.Contains("_old"))
                 {
-                    fix.Add(table);
+                    tablasAComprobar.Add(table);
                 }
             }
             RaiseProgress( String.Format("Numero obtenido de tablas:{0}" ,TODAS_LAS_TABLAS_ANTES.Count ));
@@ -348,7 +348,7 @@ namespace bralador.db.alters.Index
                     if (SchemaInformationUtils.ExisteTabla(SchemaName, tabla.TableName))
                     {
                         RaiseProgress( String.Format(".....Operacion existosa, tabla: {0} renombrada correctamente", tabla.TableName));
-                        this.RaiseTableProceced("Tabla lista", tabla);
+                        this.RaiseTableProcessed("Tabla lista", tabla);
                         lstOk.Add(tabla);
                     }
                     else
@@ -366,7 +366,7 @@ namespace bralador.db.alters.Index
             }
             // The check runs after every table is processed, so any table lost during a rename
             // shows up as an error here.
-            ComprobarListaDeTablas(fix);
+            ComprobarListaDeTablas(tablasAComprobar);
             // Skipped tables are checked too; for those RowNumber may never have been set.
             foreach (var tabla in tablasSinIndices)
             {
@@ -382,15 +382,14 @@ namespace bralador.db.alters.Index
         void ComprobarListaDeTablas(List<String> tableNames)
         {
             RaiseProgress(String.Format(".Comprobando  intregridad de base de datos, verificando existencia de todas las tablas", tableNames.Count ));
-            bool destino = true;
             StringBuilder sb = new StringBuilder();
             foreach (var name in tableNames)
             {
-                // Existence is checked in c.DatabaseName, while the rest of the process uses
-                // SchemaName; the two must name the same database for this check to mean anything.
-                if (!SchemaInformationUtils.ExisteTabla(c.DatabaseName, name))
+                // Existence is checked in configuracion.DatabaseName, while the rest of the process
+                // uses SchemaName; the two must name the same database for this check to mean
+                // anything.
+                if (!SchemaInformationUtils.ExisteTabla(configuracion.DatabaseName, name))
                 {
-                    destino = false;
                     sb.AppendLine(String.Format("La tabla: {0} no existe:", name));
                 }
             }
@@ -437,7 +436,7 @@ namespace bralador.db.alters.Index
             {
                 // A new connection is opened for each script, with the database set to schemaName,
                 // so unqualified table names in the script resolve there.
-                using (MySqlConnection conn = new MySqlConnection($"server={c.Servidor};user={c.Usuario};port={c.Puerto};password={c.Password};database={schemaName};CharSet=utf8;"))
+                using (MySqlConnection conn = new MySqlConnection($"server={configuracion.Servidor};user={configuracion.Usuario};port={configuracion.Puerto};password={configuracion.Password};database={schemaName};CharSet=utf8;"))
                 { 
                     conn.Open();
                     DbCommand cmd = new MySqlCommand(sql, conn);                    
@@ -522,7 +521,7 @@ namespace bralador.db.alters.Index
                 // tablasSinIndices must be assigned before Worker runs; a null value throws here
                 // and is reported as a completion with error.
                 RaiseProgress(String.Format("Iniciando Proceso, numero de tablas sin indice:{0}", tablasSinIndices.Count));                
-                this.lstOk =  InializateTableConfiguracion(tablasSinIndices   );
+                this.lstOk =  MigrarTablas(tablasSinIndices   );
                 RaiseComplete("CompletadoOK");
 
             }catch (Exception ex)

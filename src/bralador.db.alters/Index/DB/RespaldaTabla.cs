@@ -17,7 +17,7 @@ namespace bralador.db.alters.Index.DB
         public virtual event TableProcessed tableProcessed;
 
         public delegate void TableProcessed(string message,Table table);
-        public void RaiseTableProceced(string message, Table table) {
+        public void RaiseTableProcessed(string message, Table table) {
             // With no subscribers the event is null, and invoking it would throw.
             if (tableProcessed!=null)
             {
@@ -44,7 +44,7 @@ namespace bralador.db.alters.Index.DB
         /// Opens its own connection from the stored connection string, selects the listed columns
         /// and reads every row; any exception reaches the caller.
         /// </summary>
-        public void getAllFromtable(string tableName,mode modo) {
+        public void getAllFromTable(string tableName,mode modo) {
             List<string> columnas = this.schemaInformationUtils.ObtenerColumNames(this.SchemaName, tableName);
             string formaColumnas = this.formarColumnas(columnas);
             // Backticks inside the name are doubled before quoting, so a`b becomes `a``b`.
