@@ -115,7 +115,7 @@ namespace DUtils.Forms
 
                 if (percent > 100)
                 {
-                    MessageBox.Show(string.Format("Actuliza el codigo con el numero de sentencias que tiene el sccript,aqui viene la excepcion"), "Hey tu ,si tu el de sistemas");
+                    MessageBox.Show("Actuliza el codigo con el numero de sentencias que tiene el sccript,aqui viene la excepcion", "Hey tu ,si tu el de sistemas");
                 }
 
                 progressBar1.Value = percent;

@@ -22,8 +22,7 @@ namespace DUtils.LoggerD
             {
                 string date = FileNameWithDate ? Date : String.Empty;
 
-                string prefix = Prefix;
-                return prefix + System.Reflection.Assembly.GetEntryAssembly().GetName().Name.ToString() + date + ".txt";
+                return Prefix + System.Reflection.Assembly.GetEntryAssembly().GetName().Name + date + ".txt";
             }
         }
 

@@ -66,7 +66,7 @@ namespace DUtils.MariaDB
                 conn.Close();
                 return true;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
                 // Any failure, including wrong credentials or server down, is reported as false
                 // with no log.
@@ -92,7 +92,7 @@ namespace DUtils.MariaDB
                 scriptR.Error += new MySqlScriptErrorEventHandler(Script_ErrorAllowRemoteAccess);
                 // Statement errors raise the Error event and are only logged, so true is returned
                 // even if the GRANT failed.
-                int count = scriptR.Execute();
+                scriptR.Execute();
                 return true;
             }
             catch (System.Exception ex)
@@ -113,7 +113,7 @@ namespace DUtils.MariaDB
             {
                 conn.Open();
                 MySqlCommand cmd = new MySqlCommand(script, conn);
-                int res = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 return true;
             }
             catch (System.Exception ex)
@@ -178,8 +178,7 @@ namespace DUtils.MariaDB
                 MySqlCommand cmd = new MySqlCommand(sql, connection);
                 // Returns the affected-row count of the whole batch, not the number of grants. The
                 // caller wrappers map exceptions to -1.
-                int result = cmd.ExecuteNonQuery();
-                return result;
+                return cmd.ExecuteNonQuery();
             }
             catch (System.Exception ex)
             {
@@ -245,8 +244,7 @@ namespace DUtils.MariaDB
             {
                 connection.Open();
                 MySqlCommand cmd = new MySqlCommand(sql, connection);
-                int result = cmd.ExecuteNonQuery();
-                return result;
+                return cmd.ExecuteNonQuery();
             }
             catch (System.Exception ex)
             {
@@ -267,7 +265,7 @@ namespace DUtils.MariaDB
             {
                 connection.Open();
                 MySqlScript script = new MySqlScript(connection, sql);
-                var count = script.Execute();
+                script.Execute();
                 return true;
             }
             catch (System.Exception ex)
@@ -287,7 +285,7 @@ namespace DUtils.MariaDB
             {
                 connection.Open();
                 MySqlCommand cmd = new MySqlCommand(sql, connection);
-                int count = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 return true;
             }
             catch (System.Exception ex)

@@ -84,8 +84,7 @@ namespace DUtils.MariaDB {
                     cmd.Parameters.Add(new MySqlParameter("", configuracion.DatabaseName));
                     // Convert.ToInt16 throws OverflowException above 32767 tables, and that
                     // exception is caught below and turned into -1.
-                    int count = Convert.ToInt16(cmd.ExecuteScalar());
-                    return count;
+                    return Convert.ToInt16(cmd.ExecuteScalar());
 
                 }
                 catch (Exception ex)
@@ -106,7 +105,7 @@ namespace DUtils.MariaDB {
         /// </summary>
         public static IList<string> ObtenerNombreDeBaseDedatos(Configuracion configuracion)
         {
-            string sql = String.Format("show databases;");
+            string sql = "show databases;";
             IList<string> list = new List<string>();
             using (MySqlConnection conexion = new MySqlConnection(configuracion.ToString(true)))
             {
@@ -186,8 +185,7 @@ namespace DUtils.MariaDB {
         /// </summary>
         public static int CountCreateTablesStatement(string sql)
         {
-            int totalCreates = Regex.Matches(sql, "CREATE TABLE").Count;
-            return totalCreates;
+            return Regex.Matches(sql, "CREATE TABLE").Count;
         }
 
         /// <summary>
@@ -196,18 +194,18 @@ namespace DUtils.MariaDB {
         /// </summary>
         public static bool hasDropStatements(string sql)
         {
-            return sql.Contains("DROP TABLE IF EXISTS") || sql.Contains("drop table") || sql.Contains("DROP TABLE") || sql.Contains("drop table if exists") ? true : false;
+            return sql.Contains("DROP TABLE IF EXISTS") || sql.Contains("drop table") || sql.Contains("DROP TABLE") || sql.Contains("drop table if exists");
         }
 
         public bool ExisteTabla(string schemaName, string tableName)
         {
-            string sqlObtencionConstaint = "SELECT count(TABLE_NAME) as total FROM information_schema.tables WHERE table_schema =? and TABLE_NAME= ?;";
+            string sql = "SELECT count(TABLE_NAME) as total FROM information_schema.tables WHERE table_schema =? and TABLE_NAME= ?;";
             using (MySqlConnection conexion = new MySqlConnection(configuracion.ToString(false)))
             {
                 try
                 {
                     conexion.Open();
-                    MySqlCommand cmd = new MySqlCommand(sqlObtencionConstaint, conexion);
+                    MySqlCommand cmd = new MySqlCommand(sql, conexion);
                     cmd.Parameters.Add(new MySqlParameter("", schemaName));
                     cmd.Parameters.Add(new MySqlParameter("", tableName));
 
@@ -220,7 +218,7 @@ namespace DUtils.MariaDB {
                     }
 
                     // total stays -1 if no row comes back, which gives false.
-                    return total >= 1 ? true : false;
+                    return total >= 1;
                 }
                 catch (Exception ex)
                 {
@@ -264,11 +262,11 @@ namespace DUtils.MariaDB {
 
 
         /// <summary>
-        /// Copies every row of tableOrigin into TableTarjet over the listed columns, using the same
+        /// Copies every row of tableOrigin into tableTarget over the listed columns, using the same
         /// names on both sides. The table and column names are put into the SQL text as given, not
         /// bound as parameters.
         /// </summary>
-        public int MigrarDatosDeTablaATabla(string tableOrigin, string TableTarjet, List<string> columns)
+        public int MigrarDatosDeTablaATabla(string tableOrigin, string tableTarget, List<string> columns)
         {
             if ((columns == null) || (columns.Count == 0))
             {
@@ -301,8 +299,8 @@ namespace DUtils.MariaDB {
 
             // The LOCK, INSERT and UNLOCK are sent as one batch on one connection. Table locks
             // belong to the session, so splitting them across connections would not hold them.
-            string sql = String.Format("LOCK TABLES {0} WRITE, {1} WRITE ;", tableOrigin, TableTarjet);
-            sql += String.Format("INSERT INTO {0} ({1}) SELECT {1} from {2} ;", TableTarjet, columnNames, tableOrigin);
+            string sql = String.Format("LOCK TABLES {0} WRITE, {1} WRITE ;", tableOrigin, tableTarget);
+            sql += String.Format("INSERT INTO {0} ({1}) SELECT {1} from {2} ;", tableTarget, columnNames, tableOrigin);
             sql += "UNLOCK TABLES ;";
             Debug.WriteLine(sql);
             this.RaiseNotification(sql,0);
@@ -316,8 +314,7 @@ namespace DUtils.MariaDB {
                     MySqlCommand cmd = new MySqlCommand(sql, conexion);
                     // The return value is the total affected-row count for the batch, which in
                     // practice is the number of rows inserted.
-                    int result = cmd.ExecuteNonQuery();
-                    return result;
+                    return cmd.ExecuteNonQuery();
                 }
                 catch (Exception ex)
                 {

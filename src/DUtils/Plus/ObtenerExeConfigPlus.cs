@@ -10,7 +10,7 @@ namespace DUtils.Plus
     /// </summary>
     public class ObtenerExeConfigPlus : Configuracion
     {
-        #region "Propiedaedes pulicas"
+        #region "Propiedades publicas"
 
         public bool ParametrosOk { set; get; }
 

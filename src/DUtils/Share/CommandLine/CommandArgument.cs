@@ -50,10 +50,10 @@ namespace DUtils.Share.CommandLine
             if (val.Contains(","))
             {
                 List<string> valores = new List<string>();
-                var cantits = val.Split(',');
-                foreach (var cant in cantits)
+                var partes = val.Split(',');
+                foreach (var parte in partes)
                 {
-                    valores.Add(cant.Trim());
+                    valores.Add(parte.Trim());
                 }
                 return valores;
             }

@@ -15,19 +15,19 @@ namespace DUtils.Share.CommandLine
             // For "--db=a,b --port=3306" the fragments are "", "db=a,b " and "port=3306".
             // Fragments without '=' are discarded by CreateArgument.
             string[] comandos = cad.Split(new string[] { "--" }, StringSplitOptions.None);
-            List<CommandArgument> laux = new List<CommandArgument>();
+            List<CommandArgument> argumentos = new List<CommandArgument>();
             SimpleLogger.Info("GetCommandArguments()", true);
             foreach (var comando in comandos)
             {
                 Console.WriteLine(comando);
                 SimpleLogger.Info(comando);
-                var co = CommandArgument.CreateArgument(comando);
-                if (co != null)
+                var argumento = CommandArgument.CreateArgument(comando);
+                if (argumento != null)
                 {
-                    laux.Add(co);
+                    argumentos.Add(argumento);
                 }
             }
-            return laux;
+            return argumentos;
         }
 
     }
