@@ -295,7 +295,7 @@ namespace DUtils.MariaDB
             }
 
         }
-        #region "Metodos podados"
+        #region "Metodos privados"
 
         // Display Script Error Details
         private static void Script_ErrorAllowRemoteAccess(object sender, MySqlScriptErrorEventArgs args)
